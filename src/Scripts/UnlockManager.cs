@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class UnlockManager : MonoBehaviour
 {
-    // Isnt used here
     public GameGeneration generationScript;
     public TrackScript track;
     public GameObject achievementNotificationPrefab;
@@ -150,9 +149,9 @@ public class UnlockManager : MonoBehaviour
         {
             UnlockPart("gp16lock", "Party");
         }
-        if (PlayerPrefs.GetInt("extra3lock", 0) == 0 && track.gameCount == 15)
+        if (PlayerPrefs.GetInt("extra2lock", 0) == 0 && track.gameCount == 15)
         {
-            UnlockPart("extra3lock", "Licence");
+            UnlockPart("extra2lock", "Licence");
         }
         if (PlayerPrefs.GetInt("extra5lock", 0) == 0 && track.gameCount == 20)
         {
@@ -165,6 +164,7 @@ public class UnlockManager : MonoBehaviour
     private void UnlockPart(string partName, string fullName)
     {
         PlayerPrefs.SetInt(partName, 1);
+        generationScript.unlockedPartsStrings.Add(fullName);
 
         StartCoroutine(PartNotification(achievementDelayQueue, fullName));
         achievementDelayQueue += 1;
@@ -276,30 +276,30 @@ public class UnlockManager : MonoBehaviour
             UnlockAchievement("achievement11", "Game Master");
         }
         if (PlayerPrefs.GetInt("achievement12", 0) == 0
-            && PlayerPrefs.GetInt("art1locked", 0) == 1
-            && PlayerPrefs.GetInt("art2locked", 0) == 1
-            && PlayerPrefs.GetInt("art3locked", 0) == 1
-            && PlayerPrefs.GetInt("art4locked", 0) == 1
+            && PlayerPrefs.GetInt("art1lock", 0) == 1
+            && PlayerPrefs.GetInt("art2lock", 0) == 1
+            && PlayerPrefs.GetInt("art3lock", 0) == 1
+            && PlayerPrefs.GetInt("art4lock", 0) == 1
             )
         {
             UnlockAchievement("achievement12", "Golden Stylus");
         }
         if (PlayerPrefs.GetInt("achievement13", 0) == 0
-            && PlayerPrefs.GetInt("theme1locked", 0) == 1
-            && PlayerPrefs.GetInt("theme2locked", 0) == 1
-            && PlayerPrefs.GetInt("theme3locked", 0) == 1
-            && PlayerPrefs.GetInt("theme4locked", 0) == 1
-            && PlayerPrefs.GetInt("theme5locked", 0) == 1
+            && PlayerPrefs.GetInt("theme1lock", 0) == 1
+            && PlayerPrefs.GetInt("theme2lock", 0) == 1
+            && PlayerPrefs.GetInt("theme3lock", 0) == 1
+            && PlayerPrefs.GetInt("theme4lock", 0) == 1
+            && PlayerPrefs.GetInt("theme5lock", 0) == 1
             )
         {
             UnlockAchievement("achievement13", "Narrator");
         }
         if (PlayerPrefs.GetInt("achievement14", 0) == 0
-            && PlayerPrefs.GetInt("extra1locked", 0) == 1
-            && PlayerPrefs.GetInt("extra2locked", 0) == 1
-            && PlayerPrefs.GetInt("extra3locked", 0) == 1
-            && PlayerPrefs.GetInt("extra4locked", 0) == 1
-            && PlayerPrefs.GetInt("extra5locked", 0) == 1
+            && PlayerPrefs.GetInt("extra1lock", 0) == 1
+            && PlayerPrefs.GetInt("extra2lock", 0) == 1
+            && PlayerPrefs.GetInt("extra3lock", 0) == 1
+            && PlayerPrefs.GetInt("extra4lock", 0) == 1
+            && PlayerPrefs.GetInt("extra5lock", 0) == 1
             )
         {
             UnlockAchievement("achievement14", "One More Thing");

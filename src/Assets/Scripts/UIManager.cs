@@ -40,6 +40,7 @@ public class UIManager : MonoBehaviour
             Debug.Log(parts[i]);
             tmpUnlockedNames = tmpUnlockedNames + " \n " + parts[i];
         }
+        unlockedNamesText.text = tmpUnlockedNames;
         
         generationScreen.SetActive(true);
     }
