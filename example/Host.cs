@@ -77,10 +77,10 @@ public class Host
         Image[] images = Object.FindObjectsOfType<Image>();
         if (images.Length > 0)
             screen.Append("images: " + string.Join(", ", images.Select(i => i.gameObject.name + (i.color.Equals(Color.gray) ? " (grey)" : ""))) + "\n");
-        GameObject level = GameObject.FindGameObjectWithTag("LevelManager");
+        GameGeneration generation = GameObject.FindGameObjectWithTag("LevelManager")?.GetComponent<GameGeneration>();
         foreach (PartVariables part in Object.FindObjectsOfType<PartVariables>())
         {
-            bool placed = level.GetComponent<GameGeneration>().parts.Contains(part.gameObject);
+            bool placed = generation.parts.Contains(part.gameObject);
             screen.Append($"part {part.gameObject.name} at {Position(part.transform)}{(placed ? $" placed, word {part.word}" : "")}\n");
         }
         foreach (SpriteRenderer marker in Object.FindObjectsOfType<SpriteRenderer>().Where(r => r.enabled))

@@ -9,7 +9,6 @@ namespace UnityEngine.SceneManagement
     public class Scene
     {
         public string name;
-        public int buildIndex;
         internal readonly List<GameObject> objects = new List<GameObject>();
 
         internal void Add(GameObject o)
@@ -39,7 +38,7 @@ namespace UnityEngine.SceneManagement
             {
                 pending = null;
                 foreach (GameObject o in activeScene?.objects ?? new List<GameObject>()) o.destroyed = true;
-                activeScene = loading = new Scene { name = buildSettings[index].name, buildIndex = index };
+                activeScene = loading = new Scene { name = buildSettings[index].name };
                 buildSettings[index].build();
                 loading = null;
                 PlayerLoop.Wake(activeScene.objects);

@@ -179,7 +179,7 @@ namespace UnityEngine
             SceneManager.Flush();
             time += deltaTime;
             frameCount++;
-            List<MonoBehaviour> scripts = Scripts();
+            MonoBehaviour[] scripts = Object.FindObjectsOfType<MonoBehaviour>();
             foreach (MonoBehaviour s in scripts.Where(s => !s.started))
                 if (s.running) { s.started = true; Call(s, "Start"); }
             foreach (MonoBehaviour s in scripts.Where(s => s.started))
@@ -189,16 +189,10 @@ namespace UnityEngine
                 if (!r.owner.running) routines.Remove(r);
                 else if (r.frame < frameCount && time + 1e-9 >= r.due && !Step(r)) routines.Remove(r);
             }
-            foreach (MonoBehaviour s in Scripts().Where(s => s.started))
+            foreach (MonoBehaviour s in Object.FindObjectsOfType<MonoBehaviour>().Where(s => s.started))
                 if (s.running) Call(s, "LateUpdate");
             Input.EndFrame();
             SceneManager.Flush();
-        }
-
-        static List<MonoBehaviour> Scripts()
-        {
-            return SceneManager.activeScene == null ? new List<MonoBehaviour>()
-                : Object.FindObjectsOfType<MonoBehaviour>().ToList();
         }
 
         // Awake, once, for the scripts of the objects that are active in the hierarchy.

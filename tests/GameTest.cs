@@ -40,7 +40,7 @@ public abstract class GameTest : IDisposable
 
     protected string Place(string part, int x, int y)
     {
-        string category = categories.First(c => part.StartsWith(c[0]) && char.IsDigit(part[c[0].Length]))[1];
+        string category = categories.First(c => part.StartsWith(c[0]))[1];
         return Run($"click {category}", $"click {part}", $"mouse {x} {y}", "left", "click Back");
     }
 
