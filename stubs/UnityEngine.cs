@@ -88,7 +88,6 @@ namespace UnityEngine
             SceneManager.loading?.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 

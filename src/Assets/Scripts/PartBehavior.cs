@@ -21,7 +21,7 @@ public class PartBehavior : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sceneCamera = GameObject.FindGameObjectWithTag("MainCamera").gameObject.GetComponent<Camera>();
+        sceneCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
         thisVariables = gameObject.GetComponent<PartVariables>();
         sound = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>();
     }
