@@ -161,9 +161,9 @@ public class UnlockManager : MonoBehaviour
 
     // Called whenever a part achievemetns is unlocked
     // When called, there is a delay to prevent two notifications appearing at the same time
-    private void UnlockPart(string partName, string fullName)
+    private void UnlockPart(string lockString, string fullName)
     {
-        PlayerPrefs.SetInt(partName, 1);
+        PlayerPrefs.SetInt(lockString, 1);
         generationScript.unlockedPartsStrings.Add(fullName);
 
         StartCoroutine(PartNotification(achievementDelayQueue, fullName));
@@ -532,9 +532,9 @@ public class UnlockManager : MonoBehaviour
     }
 
     // Called when a new achievement has been unlocked to save the achievement and create a notification
-    public void UnlockAchievement(string partName, string achievementText)
+    public void UnlockAchievement(string lockString, string achievementText)
     {
-        PlayerPrefs.SetInt(partName, 1);
+        PlayerPrefs.SetInt(lockString, 1);
         track.TrackAchievementCount();
 
         StartCoroutine(AchievementNotification(achievementDelayQueue , achievementText));
