@@ -175,9 +175,9 @@ public class UnlockManager : MonoBehaviour
     {
         // Prevents notification overlapping
         yield return new WaitForSeconds(delay);
-        GameObject notificationInstace = Instantiate(partNotificationPrefab, new Vector3(26.85f, 8.25f, 0f), Quaternion.identity);
+        GameObject notificationInstance = Instantiate(partNotificationPrefab, new Vector3(26.85f, 8.25f, 0f), Quaternion.identity);
 
-        notificationInstace.GetComponent<AchievementSettings>().SetAchievementText(partName);
+        notificationInstance.GetComponent<AchievementSettings>().SetAchievementText(partName);
 
         achievementDelayQueue -= 1;
 
@@ -545,9 +545,9 @@ public class UnlockManager : MonoBehaviour
     IEnumerator AchievementNotification(int delay, string achievementText)
     {
         yield return new WaitForSeconds(delay);
-        GameObject notificationInstace = Instantiate(achievementNotificationPrefab, new Vector3(26.85f, 8.25f, 0f), Quaternion.identity);
+        GameObject notificationInstance = Instantiate(achievementNotificationPrefab, new Vector3(26.85f, 8.25f, 0f), Quaternion.identity);
 
-        notificationInstace.GetComponent<AchievementSettings>().SetAchievementText(achievementText);
+        notificationInstance.GetComponent<AchievementSettings>().SetAchievementText(achievementText);
 
         achievementDelayQueue -= 1;
 

@@ -81,7 +81,7 @@ public class GameGeneration : MonoBehaviour
         if (CheckIfCanGenerate())
         {
             track.TrackGameCount();
-            uiManager.GeneractionScreen(GameName(),unlockedPartsStrings);
+            uiManager.GenerationScreen(GameName(),unlockedPartsStrings);
             sound.PlaySound(1);
         }
         else

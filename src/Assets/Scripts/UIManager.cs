@@ -32,7 +32,7 @@ public class UIManager : MonoBehaviour
         }
     }
 
-    public void GeneractionScreen(string name, List<string> parts) {
+    public void GenerationScreen(string name, List<string> parts) {
         gameName.text = name;
         
         tmpUnlockedNames = string.Empty;
